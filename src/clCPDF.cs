@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+using System.Runtime.InteropServices;
+using iTextSharp.text.pdf;
+using System.Collections;
+
+namespace clDalleroPDFCustom
+{
+    [ClassInterface(ClassInterfaceType.AutoDual)] 
+    [Guid("3FED655E-FC8A-45C5-94C0-C18E633732EA")]
+    [ComVisible(true)]
+    public class clCPDF
+    {
+        public clCPDF()
+        {
+        }
+
+        public String Versao()
+        {
+            return "1.00";
+        }
+
+        public String AddCustom(String PDFOrigem, String PDFDestino, String autor, String adicionais) 
+        {
+            try
+            {
+                PdfReader reader = new PdfReader(PDFOrigem);
+                PdfStamper stamp = new PdfStamper(reader, new FileStream(PDFDestino, FileMode.Create, FileAccess.Write, FileShare.None));
+                Hashtable propriedades = reader.Info;
+                propriedades["Author"] = autor;
+                // Expected format is "key;value|key;value". Entries without a semicolon, including
+                // an empty adicionais, are skipped, and text after a second semicolon is ignored.
+                string[] arrCustom = adicionais.Split('|');
+                foreach (string stCustom in arrCustom) {
+                    string[] data = stCustom.Split(';');
+                    if (data.Length > 1)
+                    {
+                        // Add throws on a key already present, such as Author or a repeated key,
+                        // and the catch turns that into an ERRO string.
+                        propriedades.Add(data[0], data[1]);
+                    }
+                }
+                stamp.MoreInfo = propriedades;
+
+                //para os formularios 
+                stamp.FormFlattening = true;
+
+                // Close writes the flattened copy to PDFDestino.
+                stamp.Close();
+                return "OK";
+            }
+            catch (Exception e)
+            {
+                // Failures come back as text instead of exceptions, so COM callers compare the
+                // result with "OK".
+                return "ERRO [" + e.Message.ToString() + "]";
+            }
+        }
+
+    }
+}
