@@ -25,8 +25,9 @@ namespace clDalleroPDFCustom
             try
             {
                 PdfReader reader = new PdfReader(PDFOrigem);
-                PdfStamper stamp = new PdfStamper(reader, new FileStream(PDFDestino, FileMode.Create, FileAccess.Write, FileShare.None));
-                Hashtable propriedades = reader.Info;
+                FileStream destino = new FileStream(PDFDestino, FileMode.Create, FileAccess.Write, FileShare.None);
+                PdfStamper stamp = new PdfStamper(reader, destino);
+                System.util.INullValueDictionary<string, string> propriedades = reader.Info;
                 propriedades["Author"] = autor;
                 // Expected format is "key;value|key;value". Entries without a semicolon, including
                 // an empty adicionais, are skipped, and text after a second semicolon is ignored.
@@ -47,6 +48,7 @@ namespace clDalleroPDFCustom
 
                 // Close writes the flattened copy to PDFDestino.
                 stamp.Close();
+                destino.Close();
                 return "OK";
             }
             catch (Exception e)
