@@ -9,7 +9,7 @@ namespace clDalleroPDFCustom
     [ClassInterface(ClassInterfaceType.AutoDual)] 
     [Guid("3FED655E-FC8A-45C5-94C0-C18E633732EA")]
     [ComVisible(true)]
-    public class clCPDF
+    public class clCPDF : inCPDF
     {
         public clCPDF()
         {
