@@ -22,10 +22,11 @@ namespace clDalleroPDFCustom
 
         public String AddCustom(String PDFOrigem, String PDFDestino, String autor, String adicionais) 
         {
+            FileStream destino = null;
             try
             {
                 PdfReader reader = new PdfReader(PDFOrigem);
-                FileStream destino = new FileStream(PDFDestino, FileMode.Create, FileAccess.Write, FileShare.None);
+                destino = new FileStream(PDFDestino, FileMode.Create, FileAccess.Write, FileShare.None);
                 PdfStamper stamp = new PdfStamper(reader, destino);
                 System.util.INullValueDictionary<string, string> propriedades = reader.Info;
                 propriedades["Author"] = autor;
@@ -54,7 +55,8 @@ namespace clDalleroPDFCustom
             catch (Exception e)
             {
                 // Failures come back as text instead of exceptions, so COM callers compare the
-                // result with "OK".
+                // result with "OK". The PDFDestino stream is closed so the file isn't left locked.
+                if (destino != null) destino.Close();
                 return "ERRO [" + e.Message.ToString() + "]";
             }
         }

@@ -43,7 +43,9 @@ public class clCPDFTests
     [Fact]
     public void AddCustomReturnsErro()
     {
-        Assert.StartsWith("ERRO [", new clCPDF().AddCustom(FormPdf(), Path.GetTempFileName(), "Autor", "Author;x"));
+        string destino = Path.GetTempFileName();
+        Assert.StartsWith("ERRO [", new clCPDF().AddCustom(FormPdf(), destino, "Autor", "Author;x"));
+        File.ReadAllBytes(destino); // throws while the failed call still holds PDFDestino open
         Assert.StartsWith("ERRO [", new clCPDF().AddCustom(Path.Combine(Path.GetTempPath(), "nao-existe.pdf"), Path.GetTempFileName(), "Autor", ""));
     }
 }
