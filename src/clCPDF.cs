@@ -57,7 +57,7 @@ namespace clDalleroPDFCustom
                 // Failures come back as text instead of exceptions, so COM callers compare the
                 // result with "OK". The PDFDestino stream is closed so the file isn't left locked.
                 if (destino != null) destino.Close();
-                return "ERRO [" + e.Message.ToString() + "]";
+                return "ERRO [" + e.Message + "]";
             }
         }
 
