@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Runtime.InteropServices;
 using iTextSharp.text.pdf;
-using System.Collections;
 
 namespace clDalleroPDFCustom
 {
